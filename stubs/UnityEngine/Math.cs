@@ -60,11 +60,7 @@ namespace UnityEngine
             }
         }
 
-        static float Degrees(float radians)
-        {
-            float degrees = radians * 180f / MathF.PI;
-            return degrees < 0 ? degrees + 360f : degrees;
-        }
+        static float Degrees(float radians) => (radians * 180f / MathF.PI + 360f) % 360f;
 
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
             a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
