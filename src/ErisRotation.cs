@@ -94,9 +94,9 @@ public class ErisRotation : MonoBehaviour
         sphere.GetComponent<Rigidbody>().mass = sphereSize;
 
         //loading texture
-        Texture2D holderTexture2 = Resources.Load<Texture2D>("Textures/4k_eris_fictional");
+        Texture2D holderTexture = Resources.Load<Texture2D>("Textures/4k_eris_fictional");
         //texture change
-        sphere.GetComponent<Renderer>().material.SetTexture("_MainTex", holderTexture2);
+        sphere.GetComponent<Renderer>().material.SetTexture("_MainTex", holderTexture);
     }
 
 }

@@ -91,8 +91,8 @@ public class JupiterRotation : MonoBehaviour
 
         // Resources.Load needs the texture under a Resources folder at this path. If it is not
         // found, the piece keeps the default material.
-        Texture2D holderTexture2 = Resources.Load<Texture2D>("Textures/8k_jupiter");
-        sphere.GetComponent<Renderer>().material.SetTexture("_MainTex", holderTexture2);
+        Texture2D holderTexture = Resources.Load<Texture2D>("Textures/8k_jupiter");
+        sphere.GetComponent<Renderer>().material.SetTexture("_MainTex", holderTexture);
     }
 
 }

@@ -89,8 +89,8 @@ public class MarsRotation : MonoBehaviour
 
         // The texture must sit under a Resources folder at this path. If it is missing, the pieces
         // keep the default material.
-        Texture2D holderTexture2 = Resources.Load<Texture2D>("Textures/8k_mars");
-        sphere.GetComponent<Renderer>().material.SetTexture("_MainTex", holderTexture2);
+        Texture2D holderTexture = Resources.Load<Texture2D>("Textures/8k_mars");
+        sphere.GetComponent<Renderer>().material.SetTexture("_MainTex", holderTexture);
     }
 
 }
