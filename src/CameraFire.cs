@@ -48,8 +48,7 @@ public class CameraFire : MonoBehaviour
 
         // Maps NextDouble's [0, 1) onto [1, 5): e.g. 0.25 * 4 + 1 = 2.0, so the meteor's scale is
         // never below 1 and never reaches 5.
-        double randomValue = (randomGen.NextDouble() * radiusRange) + minRadius;
-        meteorRadius = (float)(randomValue);
+        meteorRadius = (float)(randomGen.NextDouble() * radiusRange + minRadius);
 
 
         Debug.Log("to radius einai: "+meteorRadius.ToString());
